@@ -1,7 +1,7 @@
 namespace Execute
 {
   using System;
-  using Execute.WebReference1;
+  using global::Execute.WebReference1;
   class Execute
   {
     [STAThread]
