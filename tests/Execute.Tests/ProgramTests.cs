@@ -25,7 +25,7 @@ public class ProgramTests
   [Fact]
   public void ArgumentsAreCheckedBeforeAnythingIsSent()
   {
-    var usage = Run("http://127.0.0.1:8181/services/ase", "local", "execute");
+    var usage = Run(Endpoint, "local", "execute");
     Assert.Equal(0, usage.Code);
     Assert.Contains("Gotta have 8 args", usage.Out);
     Assert.Contains("Arg8: Sql Query", usage.Out);
